@@ -1,5 +1,9 @@
 namespace VistaWall
 {
+    /// <summary>
+    /// Order matches the entries in cboChangeMethod; _setConfig and _getConfig map between the two
+    /// by index.
+    /// </summary>
     public enum ChangeMethods
     {
         RANDOM = 0,

@@ -538,13 +538,4 @@ namespace VistaWall
             return true;
         }
     }
-
-    /// <summary>
-    /// Order matches the entries in cboChangeMethod; _setConfig and _getConfig map between the two
-    /// by index.
-    /// </summary>
-    public enum ChangeMethods
-    {
-        RANDOM, FILE_NAME, FILE_NAMER, FILE_DATE, FILE_DATER
-    }
 }
