@@ -36,8 +36,8 @@ namespace VistaWall
 
             debug = new Debug();
 
-            // Loading replaces config, but only when the file is missing or the read succeeds; if
-            // the read fails, config keeps whatever value it had.
+            // Loading always leaves a config: the file's, or the defaults when the file is missing
+            // or cannot be read.
             _loadConfig(Path.GetDirectoryName(Application.ExecutablePath) + @"\config.xml");
 
             // Pushing config into the controls triggers txtMain_TextChanged, which builds
@@ -406,14 +406,14 @@ namespace VistaWall
             {
                 try
                 {
-                    // On any read or parse failure the error is logged and config is left
-                    // unchanged.
+                    // On any read or parse failure the error is logged and the defaults are used.
                     config = (Config)ConfigManager.LoadConfig(p, typeof(Config));
                 }
                 catch (Exception ex)
                 {
                     debug.Error(ex.Message);
                     Debug.DumpException(ex);
+                    config = new Config();
                 }
             }
             else
