@@ -58,6 +58,10 @@ namespace FenteRen
         {
         }
       }
+      if ((mode & DEBUGOUT.Debugger) != 0)
+      {
+        System.Diagnostics.Trace.WriteLine(buffer);
+      }
     }
 
     /// <summary>
