@@ -82,6 +82,11 @@ namespace VistaWall.Tests
             Click(form, "btnOK");
         }
 
+        Config SavedConfig()
+        {
+            return (Config)ConfigManager.LoadConfig(ConfigPath, typeof(Config));
+        }
+
         int WallColor()
         {
             using (var bm = new Bitmap(Path.Combine(exeDir, "wall.bmp")))
@@ -127,7 +132,7 @@ namespace VistaWall.Tests
         {
             using (var form = Start(null))
                 Assert.Equal(2, Find<ComboBox>(form, "cboChangeLocation").SelectedIndex);
-            Assert.Equal(VistaWallAPI.WallpaperLocation.Stretch, WallpaperLocationOf(ConfigPath));
+            Assert.Equal(VistaWallAPI.WallpaperLocation.Stretch, SavedConfig().ChangeLocation);
 
             File.WriteAllText(ConfigPath, "garbage");
             using (var form = Start(null))
@@ -135,11 +140,6 @@ namespace VistaWall.Tests
                 Assert.Equal("0", Find<TextBox>(form, "txtChangeSeconds").Text);
                 Assert.Contains("設定ファイルの形式が不明です", File.ReadAllText(Path.Combine(exeDir, "trace.log")));
             }
-        }
-
-        static VistaWallAPI.WallpaperLocation WallpaperLocationOf(string path)
-        {
-            return ((Config)ConfigManager.LoadConfig(path, typeof(Config))).ChangeLocation;
         }
 
         [Fact]
@@ -176,7 +176,7 @@ namespace VistaWall.Tests
                         seen[i] = WallColor();
                     }
                     Assert.Equal(orders[method - 1], seen);
-                    Assert.Equal((ChangeMethods)method, ((Config)ConfigManager.LoadConfig(ConfigPath, typeof(Config))).ChangeMethod);
+                    Assert.Equal((ChangeMethods)method, SavedConfig().ChangeMethod);
                 }
             }
         }
@@ -255,7 +255,7 @@ namespace VistaWall.Tests
                 File.Delete(ConfigPath);
                 Click(form, "btnDoNow");
                 Click(form, "btnExit");
-                var saved = (Config)ConfigManager.LoadConfig(ConfigPath, typeof(Config));
+                var saved = SavedConfig();
                 Assert.Equal(files, saved.Files);
                 Assert.Equal(2, saved.changeIndex);
             }
