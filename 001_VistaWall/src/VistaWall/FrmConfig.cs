@@ -237,7 +237,8 @@ namespace VistaWall
             //Aero色をあわせる
             chkExtendAeroColor.Checked = cfg.AeroFitColor;
 
-            // Held so that _getConfig can carry the position over into the new Config it builds.
+            // The position when the settings were last shown; _getConfig carries over the running
+            // config's position instead, which the timer and the reset button move.
             tempindex = cfg.changeIndex;
         }
 
@@ -253,7 +254,7 @@ namespace VistaWall
             // The list is sorted in place, so filelist and tempfilelist end up as the same array
             // in the same order.
             filelist = tempfilelist;
-            config.changeIndex = tempindex;
+            config.changeIndex = this.config.changeIndex;
 
             //変更制御方法
             switch (cboChangeMethod.SelectedIndex)
@@ -263,7 +264,7 @@ namespace VistaWall
                     config.ChangeMethod = ChangeMethods.RANDOM;
                     _SortFiles_RAND(ref filelist);
                     // This resets the position on the current config, not on the new object being
-                    // built, so the value returned still carries tempindex.
+                    // built, so the value returned still carries the position read above.
                     this.config.changeIndex = 0;
                     break;
                 case 1:
@@ -446,7 +447,8 @@ namespace VistaWall
             else
             {
                 //タイマーにする
-                tmrMain.Interval = config.ChangeSeconds * 1000;
+                // Intervals longer than the timer's int milliseconds allow are held at its longest.
+                tmrMain.Interval = (int)Math.Min(config.ChangeSeconds * 1000L, int.MaxValue);
                 tmrMain.Enabled = true;
             }
         }
@@ -504,6 +506,7 @@ namespace VistaWall
                 {
                     Rectangle rect = new Rectangle(0, 0, cbm.Width, cbm.Height);
                     g.DrawImage(cbm, rect, rect, GraphicsUnit.Pixel);
+                    cbm.Dispose();
                     cbm = null;
 
                     bm.Save(sout, ImageFormat.Bmp);
@@ -532,6 +535,14 @@ namespace VistaWall
                 Debug.DumpException(ex);
                 // A failure logs the error and shows no balloon.
                 return false;
+            }
+            finally
+            {
+                // Also reached when reading or drawing fails, so neither file stays open.
+                if (sin != null) sin.Close();
+                if (sout != null) sout.Close();
+                if (cbm != null) cbm.Dispose();
+                if (bm != null) bm.Dispose();
             }
 
             niMain.ShowBalloonTip(500, "Vista壁紙チェンジャー", "壁紙を変更しました\r\n" + file, ToolTipIcon.Info);
