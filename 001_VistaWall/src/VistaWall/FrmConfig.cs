@@ -22,7 +22,6 @@ namespace VistaWall
         //有効なファイル名一覧
         string[] filelist;
         string[] tempfilelist;
-        int tempindex;
 
         public FrmConfig()
         {
@@ -236,10 +235,6 @@ namespace VistaWall
 
             //Aero色をあわせる
             chkExtendAeroColor.Checked = cfg.AeroFitColor;
-
-            // The position when the settings were last shown; _getConfig carries over the running
-            // config's position instead, which the timer and the reset button move.
-            tempindex = cfg.changeIndex;
         }
 
         /// <summary>
