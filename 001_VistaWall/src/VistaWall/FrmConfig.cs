@@ -104,33 +104,32 @@ namespace VistaWall
         private void txtMain_TextChanged(object sender, EventArgs e)
         {
             //カンマで分割して拡張子で選別してファイル名一覧を作る
-            string content = txtMain.Text;
             // Entries are comma separated and each is a directory plus a file name pattern that
             // may hold * or ?; empty entries from doubled or trailing commas are skipped.
-            string[] filenames0 = content.Split(',');
+            string[] entries = txtMain.Text.Split(',');
             List<string> files = new List<string>();
 
-            foreach (string filename0 in filenames0)
+            foreach (string entry in entries)
             {
-                if (filename0 == "") continue;
+                if (entry == "") continue;
 
                 try
                 {
-                    string dir = Path.GetDirectoryName(filename0);
-                    string pattern = Path.GetFileName(filename0);
+                    string dir = Path.GetDirectoryName(entry);
+                    string pattern = Path.GetFileName(entry);
 
                     // Only the named folder is searched, never subfolders.
-                    string[] temps = Directory.GetFiles(dir, pattern, SearchOption.TopDirectoryOnly);
+                    string[] matches = Directory.GetFiles(dir, pattern, SearchOption.TopDirectoryOnly);
 
                     //各ファイルの拡張子を検査する、対象拡張子ならリストへ
-                    foreach (string temp in temps)
+                    foreach (string match in matches)
                     {
-                        string ext = Path.GetExtension(temp).ToLower();
+                        string ext = Path.GetExtension(match).ToLower();
                         if (ext==".jpg"||ext==".gif"||ext==".bmp"||ext==".png")
                         {
                             // The same file matched by two patterns is listed once, so it is not
                             // shown twice per cycle.
-                            if (!files.Contains(temp)) files.Add(temp);
+                            if (!files.Contains(match)) files.Add(match);
                         }
                     }
                 }
@@ -159,12 +158,9 @@ namespace VistaWall
 
         private void btnFolder_Click(object sender, EventArgs e)
         {
-            DialogResult result = ofdMain.ShowDialog(this);
-
-            if (result == DialogResult.OK)
+            if (ofdMain.ShowDialog(this) == DialogResult.OK)
             {
-                string filenames = _StringArrayToString(ofdMain.FileNames);
-                txtMain.Text = filenames;
+                txtMain.Text = _StringArrayToString(ofdMain.FileNames);
             }
 
         }
@@ -229,9 +225,9 @@ namespace VistaWall
             }
 
             //壁紙変更間隔
-            int cs = cfg.ChangeSeconds;
-            if (cs < 0) cs = 0;
-            txtChangeSeconds.Text = cs.ToString();
+            int seconds = cfg.ChangeSeconds;
+            if (seconds < 0) seconds = 0;
+            txtChangeSeconds.Text = seconds.ToString();
 
             //Aero色をあわせる
             chkExtendAeroColor.Checked = cfg.AeroFitColor;
@@ -290,10 +286,10 @@ namespace VistaWall
             }
 
             //壁紙変更間隔
-            int chseconds = 0;
+            int seconds = 0;
             // Text that is not a number becomes 0, which turns automatic changing off.
-            int.TryParse(txtChangeSeconds.Text, out chseconds);
-            config.ChangeSeconds = chseconds;
+            int.TryParse(txtChangeSeconds.Text, out seconds);
+            config.ChangeSeconds = seconds;
 
             //Aeroの色をあわせる
             config.AeroFitColor = chkExtendAeroColor.Checked;
@@ -305,23 +301,23 @@ namespace VistaWall
         {
             if (files == null || files.Length <= 1) return;
             
-            DateTime[] temps = new DateTime[files.Length];
-            for (int i = 0; i < temps.Length; i++)
+            DateTime[] dates = new DateTime[files.Length];
+            for (int i = 0; i < dates.Length; i++)
             {
                 try
                 {
-                    temps[i] = File.GetLastWriteTime(files[i]);
+                    dates[i] = File.GetLastWriteTime(files[i]);
                 }
                 catch (Exception)
                 {
                     // Files whose time cannot be read sort after all others in ascending order,
                     // and before all others in descending order.
-                    temps[i] = DateTime.MaxValue;
+                    dates[i] = DateTime.MaxValue;
                 }
             }
 
             // Sorts the names by the matching date keys, so both arrays must be the same length.
-            Array.Sort(temps, files);
+            Array.Sort(dates, files);
 
             if (!up) Array.Reverse(files);
 
@@ -347,14 +343,14 @@ namespace VistaWall
             
             // Shuffles by giving each name a random key and sorting by those keys; duplicate keys
             // leave those names in an unspecified order.
-            int[] temps = new int[files.Length];
-            Random rnds = new Random();
-            for (int i = 0; i < temps.Length; i++)
+            int[] keys = new int[files.Length];
+            Random random = new Random();
+            for (int i = 0; i < keys.Length; i++)
             {
-                temps[i] = rnds.Next();
+                keys[i] = random.Next();
             }
 
-            Array.Sort(temps, files);
+            Array.Sort(keys, files);
 
         }
 
@@ -369,22 +365,19 @@ namespace VistaWall
                 sb.Append(',');
             }
 
-            string result = sb.ToString();
             // Strips the trailing comma added by the loop and any ASCII or full-width spaces at
             // either end.
-            result = result.Trim(new char[] { ' ', '　', ',' });
-
-            return result;
+            return sb.ToString().Trim(new char[] { ' ', '　', ',' });
         }
 
         /// <summary>
         /// 現在のConfigをファイルに保存する
         /// </summary>
-        private void _saveConfig(string p)
+        private void _saveConfig(string path)
         {
             try
             {
-                ConfigManager.SaveConfig(p, ConfigFormat.XML, config);
+                ConfigManager.SaveConfig(path, ConfigFormat.XML, config);
             }
             catch (Exception ex)
             {
@@ -396,14 +389,14 @@ namespace VistaWall
         /// <summary>
         /// configファイルがあれば読込む
         /// </summary>
-        private void _loadConfig(string p)
+        private void _loadConfig(string path)
         {
-            if (File.Exists(p))
+            if (File.Exists(path))
             {
                 try
                 {
                     // On any read or parse failure the error is logged and the defaults are used.
-                    config = (Config)ConfigManager.LoadConfig(p, typeof(Config));
+                    config = (Config)ConfigManager.LoadConfig(path, typeof(Config));
                 }
                 catch (Exception ex)
                 {
@@ -416,7 +409,7 @@ namespace VistaWall
             {
                 config = new Config();
                 // Writes a default file at once, so the next start has a file to load.
-                _saveConfig(p);
+                _saveConfig(path);
             }
 
             // Runs before _setConfig has filled filelist, so a zero interval does nothing here;
@@ -517,8 +510,7 @@ namespace VistaWall
                 {
                     // The tint is taken from the converted bitmap, so it is applied before the
                     // wallpaper itself changes.
-                    Color c = WallpaperChanger.GetBitmapAvgColor(bm);
-                    WallpaperChanger.SetAeroColor(c, false, false, false);
+                    WallpaperChanger.SetAeroColor(WallpaperChanger.GetBitmapAvgColor(bm), false, false, false);
                 }
 
                 WallpaperChanger.SetWallpaper(newwall, config.ChangeLocation);
