@@ -29,19 +29,19 @@ namespace VistaWallAPI
                     // Fill is written as tiled with style 0, so it tiles the image rather than
                     // scaling it.
                     case WallpaperLocation.Fill:
-                        key.SetValue("TileWallpaper", 1.ToString());
-                        key.SetValue("Wallpaperstyle", 0.ToString());
+                        key.SetValue("TileWallpaper", "1");
+                        key.SetValue("Wallpaperstyle", "0");
                         break;
 
                     case WallpaperLocation.Stretch:
-                        key.SetValue("TileWallpaper", 0.ToString());
-                        key.SetValue("Wallpaperstyle", 2.ToString());
+                        key.SetValue("TileWallpaper", "0");
+                        key.SetValue("Wallpaperstyle", "2");
                         break;
 
                     // Center and any unlisted value fall back to neither tiled nor stretched.
                     default:
-                        key.SetValue("TileWallpaper", 0.ToString());
-                        key.SetValue("Wallpaperstyle", 0.ToString());
+                        key.SetValue("TileWallpaper", "0");
+                        key.SetValue("Wallpaperstyle", "0");
                         break;
                 }
 
@@ -74,7 +74,7 @@ namespace VistaWallAPI
                                  SPIF_UPDATEINIFILE | SPIF_SENDWININICHANGE);
         }
     
-        public static void SetAeroColor(Color avgcol, bool changeA, bool Opaque, bool changeOpaque)
+        public static void SetAeroColor(Color avgcol, bool changeAlpha, bool opaque, bool changeOpaque)
         {
             // Start from the current opaque blending so it is only replaced when changeOpaque is
             // set.
@@ -82,10 +82,10 @@ namespace VistaWallAPI
 
             if (changeOpaque)
             {
-                useOpaqueBlending = Opaque;
+                useOpaqueBlending = opaque;
             }
 
-            if (!changeA)
+            if (!changeAlpha)
             {
                 // Keeping the current alpha: shifting the packed ARGB colour right by 24 leaves
                 // only its top byte, e.g. 0xC0336699 gives 0xC0 (192).
@@ -115,10 +115,10 @@ namespace VistaWallAPI
                 for (int i = 0; i < width; ++i)
                 {
                     // Calculate pixel adresses
-                    byte* tpx = bitmapDataPtr + i * 3;
-                    byte b = *tpx;
-                    byte g = *(tpx + 1);
-                    byte r = *(tpx + 2);
+                    byte* pixel = bitmapDataPtr + i * 3;
+                    byte b = *pixel;
+                    byte g = *(pixel + 1);
+                    byte r = *(pixel + 2);
 
                     R += r;
                     G += g;
@@ -135,9 +135,7 @@ namespace VistaWallAPI
             R /= (width * height);
             G /= (width * height);
             B /= (width * height);
-            Color avgcol = Color.FromArgb((int)R, (int)G, (int)B);
-
-            return avgcol;
+            return Color.FromArgb((int)R, (int)G, (int)B);
         }
     }
 
