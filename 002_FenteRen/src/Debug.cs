@@ -71,8 +71,8 @@ namespace FenteRen
     static public void DumpException(Exception ex)
     {
       StringBuilder sb = new StringBuilder();
-      Exception g = ex;
-      int st = 1;
+      Exception current = ex;
+      int number = 1;
       
       sb.Append("Exception Dump");
       sb.Append("\r\n");
@@ -81,21 +81,21 @@ namespace FenteRen
 
       do
       {
-        sb.Append("#### Exception Dump No." + st);
+        sb.Append("#### Exception Dump No." + number);
         sb.Append("\r\n");
-        sb.Append("Type   :" + g.GetType().ToString());
+        sb.Append("Type   :" + current.GetType().ToString());
         sb.Append("\r\n");
-        sb.Append("Message:" + g.Message);
+        sb.Append("Message:" + current.Message);
         sb.Append("\r\n");
-        sb.Append("Source :" + g.Source);
+        sb.Append("Source :" + current.Source);
         sb.Append("\r\n");
-        sb.Append("Stack  :\r\n" + g.StackTrace);
+        sb.Append("Stack  :\r\n" + current.StackTrace);
         sb.Append("\r\n");
 
-        g = g.InnerException;
-        st++;
+        current = current.InnerException;
+        number++;
       }
-      while (g != null);
+      while (current != null);
 
       // 末尾記号
       sb.Append("----------");
